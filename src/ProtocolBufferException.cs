@@ -67,12 +67,13 @@ namespace Google.ProtocolBuffers
         {
             #region 错误检测 : 若有错误发生则处理
             // With no handler registered, the report is dropped silently.
-            if (mErrorCallBackEvent != null)
+            ProtocolMethod<ProtocolBufferException.ErrorCode, string, string> handlers = mErrorCallBackEvent;
+            if (handlers != null)
             {
                 #region 执行发生错误的事件
                 // Handlers run in registration order on the caller's thread; an exception from one
                 // skips the rest and reaches the caller.
-                mErrorCallBackEvent(errcode, msg, moduleName);
+                handlers(errcode, msg, moduleName);
                 #endregion
             }
             #endregion
