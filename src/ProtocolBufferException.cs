@@ -9,7 +9,7 @@ namespace Google.ProtocolBuffers
         /// <summary>
         /// Combined delegate of all registered handlers; it is null while no handler is registered.
         /// </summary>
-        private static ProtocolMethod<ProtocolBufferException.ErrorCode, string, string> mErrorCallBackEvent;
+        private static ProtocolMethod<ErrorCode, string, string> mErrorCallBackEvent;
         /// <summary>
         /// 发生错误的委托,继承类要实现线程同步，线程冲突时，请注册该委托
         /// 线程同步.
@@ -17,7 +17,7 @@ namespace Google.ProtocolBuffers
         /// <paramref name="msg">消息</paramref>,
         /// <paramref name="ModuleName">调用的文件名和代码行数</paramref>
         /// </summary>
-        public static event ProtocolMethod<ProtocolBufferException.ErrorCode, string, string> CallbackException
+        public static event ProtocolMethod<ErrorCode, string, string> CallbackException
         {
             // Synchronized on a static accessor locks on the Type object, so concurrent add and
             // remove calls do not lose each other's handlers.
@@ -63,11 +63,11 @@ namespace Google.ProtocolBuffers
         /// <param name="errcode">错误类型代码</param>
         /// <param name="msg">错误信息</param>
         /// <param name="moduleName">调用的堆栈信息文件和代码行数</param>
-        public static void RaiseException(ProtocolBufferException.ErrorCode errcode, string msg, string moduleName)
+        public static void RaiseException(ErrorCode errcode, string msg, string moduleName)
         {
             #region 错误检测 : 若有错误发生则处理
             // With no handler registered, the report is dropped silently.
-            ProtocolMethod<ProtocolBufferException.ErrorCode, string, string> handlers = mErrorCallBackEvent;
+            ProtocolMethod<ErrorCode, string, string> handlers = mErrorCallBackEvent;
             if (handlers != null)
             {
                 #region 执行发生错误的事件
